@@ -1,5 +1,6 @@
 // Stand-in for the Windows Phone platform (Silverlight's System.Windows.Controls): the elements that the
 // taxifare page and its XAML use, with only the members they call. It draws nothing.
+
 namespace System.Windows.Controls
 {
     public class SelectionChangedEventArgs : RoutedEventArgs
