@@ -166,7 +166,7 @@ namespace hktaxihub
                     tmp.Add("香港仔中心", 100);
                     tmp.Add("赤柱市集", 115);
                     tmp.Add("紅磡港鐵站", 120);
-                    tmp.Add("中港城", 35);
+                    tmp.Add("中港城", 135);
                     tmp.Add("香港迪士尼樂園", 260);
                     break;
                 case "花園道山頂纜車站":

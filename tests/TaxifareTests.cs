@@ -70,5 +70,10 @@ public class TaxifareTests
         Pick(destPicker, "梅窩");
         calcfareBtn.RaiseClick();
         Assert.Equal("$150", fareResultTxt.Text);
+
+        Pick(startPicker, "山頂");
+        Pick(destPicker, "中港城");
+        calcfareBtn.RaiseClick();
+        Assert.Equal("$135", fareResultTxt.Text);
     }
 }
