@@ -37,7 +37,7 @@ namespace hktaxihub
         /// </summary>
         public Dictionary<string, int> placefiller = new Dictionary<string, int>();
 
-        public ObservableCollection<structmap> sli = new ObservableCollection<structmap>();
+        public ObservableCollection<structmap> startPlaces = new ObservableCollection<structmap>();
 
         public class structmap
         {
@@ -92,9 +92,9 @@ namespace hktaxihub
             List<string> list = new List<string>(faretable.Keys);
             foreach (var s in list)
             {
-                sli.Add(new structmap(s));
+                startPlaces.Add(new structmap(s));
             }
-            startPicker.DataContext = sli;
+            startPicker.DataContext = startPlaces;
         }
 
         private void startPicker_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -756,16 +756,16 @@ namespace hktaxihub
             #endregion
 
             var resultlists = new List<string>(faretable[((structmap)startPicker.SelectedItem).s].Keys);
-            var nLi = new ObservableCollection<structmap>();
-            if (nLi.Count != 0)
+            var destPlaces = new ObservableCollection<structmap>();
+            if (destPlaces.Count != 0)
             {
-                nLi.Clear();
+                destPlaces.Clear();
             }
             foreach (var s in resultlists)
             {
-                nLi.Add(new structmap(s));
+                destPlaces.Add(new structmap(s));
             }
-            destPicker.DataContext = nLi;
+            destPicker.DataContext = destPlaces;
 
         }
 
