@@ -22,13 +22,13 @@ namespace hktaxihub
         }
 
         /// <summary>
-        /// NesteldfareTable 所儲存之來源價格表
+        /// faretable 所儲存之來源價格表
         /// </summary>
         public Dictionary<string, Dictionary<string, int>> faretable =
             new Dictionary<string, Dictionary<string, int>>();
 
         /// <summary>
-        /// NesteldfareTable 之次詞典
+        /// faretable 之次詞典
         /// </summary>
         public Dictionary<string, int> tmp = new Dictionary<string, int>();
 
