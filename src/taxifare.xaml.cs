@@ -89,8 +89,7 @@ namespace hktaxihub
             faretable.Add("屯門鄉事會路", tmp);
             faretable.Add("落馬洲管制站", tmp);
             #endregion
-            List<string> list = new List<string>(faretable.Keys);
-            foreach (var s in list)
+            foreach (var s in faretable.Keys)
             {
                 startPlaces.Add(new structmap(s));
             }
@@ -755,13 +754,12 @@ namespace hktaxihub
             }
             #endregion
 
-            var resultlists = new List<string>(faretable[((structmap)startPicker.SelectedItem).s].Keys);
             var destPlaces = new ObservableCollection<structmap>();
             if (destPlaces.Count != 0)
             {
                 destPlaces.Clear();
             }
-            foreach (var s in resultlists)
+            foreach (var s in faretable[((structmap)startPicker.SelectedItem).s].Keys)
             {
                 destPlaces.Add(new structmap(s));
             }
